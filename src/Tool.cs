@@ -24,7 +24,7 @@ namespace GaoKao
     /// <summary>
     /// Static helpers shared by the forms. Only SetBSkin and GetValueList need an instance.
     /// </summary>
-    class Tool
+    public class Tool
     {
 
         //获取字符串格式
@@ -523,7 +523,7 @@ namespace GaoKao
                 return "";
             // The replacements run in this order. Each "\r" becomes "<br>" followed by two
             // full-width spaces.
-            return str.Replace("chr(222)", "'").Replace("chr(16)", "|").Replace("chr(15)", "%").Replace("&gt;", "<").Replace("&lt;", ">").Replace("\r", "<br>　　").Replace("chr(88)", "(").Replace("chr(99)", ")");
+            return str.Replace("chr(222)", "'").Replace("chr(16)", "|").Replace("chr(15)", "%").Replace("&gt;", ">").Replace("&lt;", "<").Replace("\r", "<br>　　").Replace("chr(88)", "(").Replace("chr(99)", ")");
         }
         /// <summary>
         /// 转换RTF为文本
@@ -559,7 +559,7 @@ namespace GaoKao
                 // Decoding uses Encoding.Default, so text only round-trips with RtfToText on a
                 // machine with the same code page. A piece that is not a number from 0 to 255
                 // makes the input come back unchanged.
-                string[] strTmp = strText.Split('|');
+                string[] strTmp = strText.Split(new char[] { '|' }, StringSplitOptions.RemoveEmptyEntries);
                 byte[] bytes = new byte[strTmp.Length];
                 if (strText != null)
                 {
