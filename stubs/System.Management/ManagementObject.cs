@@ -49,12 +49,11 @@ namespace System.Management
         public ManagementObjectCollection GetInstances()
         {
             ManagementObjectCollection moc = new ManagementObjectCollection();
-            List<string> paths = new List<string>();
+            HashSet<string> paths = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
             foreach (string[] line in ManagementObject.ReadLines())
             {
-                if (line[0].StartsWith(path, StringComparison.OrdinalIgnoreCase) && !paths.Contains(line[0]))
+                if (line[0].StartsWith(path, StringComparison.OrdinalIgnoreCase) && paths.Add(line[0]))
                 {
-                    paths.Add(line[0]);
                     moc.list.Add(new ManagementObject(line[0]));
                 }
             }
