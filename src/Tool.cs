@@ -364,9 +364,8 @@ namespace GaoKao
                 StreamReader localReader = new StreamReader(strs);
                 while (!localReader.EndOfStream)
                 {
-                    // Like GetRegNumber, only the last line survives. An error or empty file gives
-                    // "".
-                    strStore = localReader.ReadLine();
+                    // The whole file is read at once. An error or empty file gives "".
+                    strStore = localReader.ReadToEnd();
                 }
                 localReader.Close();
             }
@@ -400,9 +399,11 @@ namespace GaoKao
             {
                 // Matching ignores case, but the indexes found in the lowered text are used on the
                 // original text, and lengths come from the original start and last. Cases 1 to 6
-                // apply only when last occurs somewhere; cases 7 to 14 only when it does not. Any
-                // other n gives "" or "无", and a missing start gives "无！". Null arguments throw.
-                if (str.ToLower().IndexOf(last.ToLower()) >= 0)
+                // apply only when last occurs in what is left from the chosen start, else they give
+                // "无"; cases 7 to 14 only when last does not occur. Any other n gives "" or "无",
+                // and a missing start gives "无！". Null arguments throw.
+                int index = n < 1 || n > 6 ? 0 : (n == 3 || n == 4 ? str.ToLower().LastIndexOf(start.ToLower()) : str.ToLower().IndexOf(start.ToLower())) + (n % 2 == 0 ? start.Length : 0);
+                if (str.ToLower().IndexOf(last.ToLower(), index) >= 0)
                 {
                     switch (n)
                     {

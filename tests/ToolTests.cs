@@ -30,11 +30,11 @@ namespace GaoKao.Tests
         }
 
         [Fact]
-        public void ReadFile_KeepsTheLastLine()
+        public void ReadFile_GivesTheWholeFile()
         {
             string path = Path.GetTempFileName();
             File.WriteAllText(path, "first\nlast\n");
-            Assert.Equal("last", Tool.ReadFile(path));
+            Assert.Equal("first\nlast\n", Tool.ReadFile(path));
             File.Delete(path);
             Assert.Equal("", Tool.ReadFile(path));
         }
@@ -46,6 +46,9 @@ namespace GaoKao.Tests
             Assert.Equal("c", Tool.GetContent("a<b>c</b>d", "<b>", "</b>", 2));
             Assert.Equal("c</b>d", Tool.GetContent("a<b>c</b>d", "<b>", "<i>", 12));
             Assert.Equal("无！", Tool.GetContent("a<b>c</b>d", "<i>", "</b>", 1));
+            Assert.Equal("无", Tool.GetContent("</b>a<b>c", "<b>", "</b>", 1));
+            Assert.Equal("x", Tool.GetContent("<b>x</b><b>y", "<b>", "</b>", 2));
+            Assert.Equal("无", Tool.GetContent("<b>x</b><b>y", "<b>", "</b>", 4));
         }
 
         [Fact]
