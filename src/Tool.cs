@@ -122,9 +122,8 @@ namespace GaoKao
         {
             string AboutUs = "";
             Maticsoft.BLL.t_Config configbll = new Maticsoft.BLL.t_Config();
-            Maticsoft.Model.t_Config configmodel  = new Maticsoft.Model.t_Config();
             // All the settings getters read the configuration row with key 1.
-            configmodel = configbll.GetModel(1);
+            Maticsoft.Model.t_Config configmodel = configbll.GetModel(1);
             AboutUs = configmodel.AboutUs;
             return AboutUs;
         }
@@ -133,8 +132,7 @@ namespace GaoKao
         {
             string LinkUs = "";
             Maticsoft.BLL.t_Config configbll = new Maticsoft.BLL.t_Config();
-            Maticsoft.Model.t_Config configmodel = new Maticsoft.Model.t_Config();
-            configmodel = configbll.GetModel(1);
+            Maticsoft.Model.t_Config configmodel = configbll.GetModel(1);
             LinkUs = configmodel.LinkUs;
             return LinkUs;
         }
@@ -145,8 +143,7 @@ namespace GaoKao
             string BlackImg = "";
 
             Maticsoft.BLL.t_Config configbll = new Maticsoft.BLL.t_Config();
-            Maticsoft.Model.t_Config configmodel = new Maticsoft.Model.t_Config();
-            configmodel = configbll.GetModel(1);
+            Maticsoft.Model.t_Config configmodel = configbll.GetModel(1);
             BlackImg = configmodel.BlackImg;
             return BlackImg;
         }
@@ -157,9 +154,8 @@ namespace GaoKao
             string Skin = "";
 
             Maticsoft.BLL.t_Config configbll = new Maticsoft.BLL.t_Config();
-            Maticsoft.Model.t_Config configmodel = new Maticsoft.Model.t_Config();
             //开始获取当前皮肤
-            configmodel = configbll.GetModel(1);
+            Maticsoft.Model.t_Config configmodel = configbll.GetModel(1);
             Skin = configmodel.Skin;
             return Skin;
         }
@@ -215,7 +211,6 @@ namespace GaoKao
       public static string GetRegNumber()
         {
             string str = "";
-            Tool tls = new Tool();
             try
             {
                 string strStore = Application.StartupPath + "\\DevComponents.dll";//注册码文件
@@ -239,8 +234,7 @@ namespace GaoKao
         /// </summary>
         public static string GetCPUInfo()
         {
-            string result = string.Empty;
-            result = GetHardWareInfo("Win32_Processor", "ProcessorId");
+            string result = GetHardWareInfo("Win32_Processor", "ProcessorId");
             return result;
         } 
 
@@ -285,17 +279,13 @@ namespace GaoKao
         /// </summary>
         public static string GetDiskVolumeSerialNumber()
         {
-            string rv = "";
-
-            ManagementClass mc = new ManagementClass("Win32_NetworkAdapterConfiguration");
-
             // Always reads logical drive D:. Nothing here catches the exception thrown when that
             // drive or its serial number is absent.
             ManagementObject disk = new ManagementObject("win32_logicaldisk.deviceid=\"d:\"");
 
             disk.Get();
 
-            rv = disk.GetPropertyValue("VolumeSerialNumber").ToString();
+            string rv = disk.GetPropertyValue("VolumeSerialNumber").ToString();
 
             // The serial is returned as its MD5 text, not as the raw number.
             return MD5(rv);
@@ -311,18 +301,11 @@ namespace GaoKao
             // "0" is what callers get when t_MeiRi has no rows.
             string srt = "0";
 
-            //新建头表
-            DataTable dt = new DataTable();
-            
             //建立bll层
             Maticsoft.BLL.t_MeiRi meirinews = new Maticsoft.BLL.t_MeiRi();
-            //生成随机数
-            Random ran = new Random((int)(DateTime.Now.Ticks));
-            //对其初始化 
-            int RndNum = ran.Next();
             string strWhere = "";
             // 获取表t_MeiRi 所有记录
-            dt = meirinews.GetList(strWhere).Tables[0];
+            DataTable dt = meirinews.GetList(strWhere).Tables[0];
             ArrayList numlist = new ArrayList();
             //对所有记录进行轮循操作主要用于随机出错使
             
@@ -360,8 +343,7 @@ namespace GaoKao
             try
             {
 
-                string strs = path;
-                StreamReader localReader = new StreamReader(strs);
+                StreamReader localReader = new StreamReader(path);
                 while (!localReader.EndOfStream)
                 {
                     // The whole file is read at once. An error or empty file gives "".
