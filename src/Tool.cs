@@ -299,14 +299,14 @@ namespace GaoKao
         public static string GeMeiRi()
         {
             // "0" is what callers get when t_MeiRi has no rows.
-            string srt = "0";
+            string str = "0";
 
             //建立bll层
             Maticsoft.BLL.t_MeiRi meirinews = new Maticsoft.BLL.t_MeiRi();
             string strWhere = "";
             // 获取表t_MeiRi 所有记录
             DataTable dt = meirinews.GetList(strWhere).Tables[0];
-            ArrayList numlist = new ArrayList();
+            ArrayList contentList = new ArrayList();
             //对所有记录进行轮循操作主要用于随机出错使
             
             if (dt.Rows.Count > 0)
@@ -314,22 +314,22 @@ namespace GaoKao
                 
                 for (int i = 0; i < dt.Rows.Count; i++)
                 {
-                    numlist.Add(dt.Rows[i]["Content"].ToString().Trim());
+                    contentList.Add(dt.Rows[i]["Content"].ToString().Trim());
                     
                 }
                 
             }
-            //再次初始化获得随机句子
-            if (numlist.Count > 0)
+            //获得随机句子
+            if (contentList.Count > 0)
             {
-                Random rr = new Random();
+                Random random = new Random();
                 // Next(Count) gives an index from 0 to Count-1, so any stored sentence can be
                 // picked.
-                int pm = rr.Next(numlist.Count);
-                srt = numlist[pm].ToString();
+                int index = random.Next(contentList.Count);
+                str = contentList[index].ToString();
                 
             }
-            return srt;
+            return str;
         }
 
 
