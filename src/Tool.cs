@@ -344,11 +344,8 @@ namespace GaoKao
             {
 
                 StreamReader localReader = new StreamReader(path);
-                while (!localReader.EndOfStream)
-                {
-                    // The whole file is read at once. An error or empty file gives "".
-                    strStore = localReader.ReadToEnd();
-                }
+                // The whole file is read at once. An error or empty file gives "".
+                strStore = localReader.ReadToEnd();
                 localReader.Close();
             }
             catch
